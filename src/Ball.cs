@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
+using Holoville.HOTween.Plugins;
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
