@@ -276,6 +276,7 @@ public class Intro_Screen : MonoBehaviour
     }
 	void Btn_Achievement()
 	{
+        CysaTix.ShowAchievementUI();
     }
 	void Btn_Leaderboards()
 	{

@@ -192,8 +192,8 @@ public class OppositeEleven : MonoBehaviour
                 }
                 if (GameConstants.MatchesPlayed == 1)
                 {
-                    playingEleven[7].SetActive(true);
-                    OtherTeam = "Australia";
+                    playingEleven[3].SetActive(true);
+                    OtherTeam = "South Africa";
                 }
                 if (GameConstants.MatchesPlayed == 2)
                 {

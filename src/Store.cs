@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections;
 /// <summary>
-/// Shows the saved coin total and fades the screen in; the purchase handlers take no action.
+/// Shows the saved coin total and fades the screen in; each coin pack asks the app store for its
+/// purchase, and only a paid answer adds the pack's coins.
 /// </summary>
 public class Store : MonoBehaviour {
 	public tk2dSprite Fade;
@@ -25,9 +26,21 @@ public class Store : MonoBehaviour {
 	}
 	void OnEnable()
 	{
+		InAppBilling.ActionPurchaseAnswered += OnPurchaseAnswered;
 	}
 	void OnDisable()
 	{
+		InAppBilling.ActionPurchaseAnswered -= OnPurchaseAnswered;
+	}
+	void OnPurchaseAnswered(string productId, bool paid)
+	{
+		// The product id ends in the pack's coins, as in "coins_250".
+		if(paid)
+		{
+			PlayerPrefs.SetInt("TOTAL_COINS", PlayerPrefs.GetInt("TOTAL_COINS") + int.Parse(productId.Substring(6)));
+			PlayerPrefs.Save();
+			CoinsText.text =   CoinsBText.text = PlayerPrefs.GetInt("TOTAL_COINS").ToString();
+		}
 	}
 	IEnumerator FadingScreen()
 	{
@@ -48,21 +61,27 @@ public class Store : MonoBehaviour {
 	}
 	void PurchaseCoinPack100()
 	{
+		InAppBilling.Instance.Purchase("coins_100");
 	}
 	void PurchaseCoinPack250()
 	{
+		InAppBilling.Instance.Purchase("coins_250");
 	}
 	void PurchaseCoinPack500()
 	{
+		InAppBilling.Instance.Purchase("coins_500");
 	}
 	void PurchaseCoinPack800()
 	{
+		InAppBilling.Instance.Purchase("coins_800");
 	}
 	void PurchaseCoinPack1000()
 	{
+		InAppBilling.Instance.Purchase("coins_1000");
 	}
 	void PurchaseCoinPack1500()
 	{
+		InAppBilling.Instance.Purchase("coins_1500");
 	}
 
 }
