@@ -1202,7 +1202,6 @@ public class Ball : MonoBehaviour {
 					
 					PlayerPrefs.SetInt("TOTAL_COINS", tmpCoins + PlayerPrefs.GetInt("TOTAL_COINS"));
 				}
-			}
 			else if (res == "3") {
 				// Coins are paid only when the challenge is at or above the unlocked level.
 				// Replaying an older challenge pays nothing.
@@ -1227,6 +1226,7 @@ public class Ball : MonoBehaviour {
 			}
 			else {
 				WinScreenStats[5].text = "0";
+			}
 			}
 			
 			if (res != "3") {
