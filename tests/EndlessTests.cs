@@ -59,7 +59,9 @@ public class EndlessTests : GameTest
 		Play("hit Bat");
 		Assert.False(Find("Bat").GetComponent<BoxCollider>().enabled);
 		Assert.False(game.angle);
-		Play("hit Bat", "hit 1", "hit 6", "wait 2.5");
+		Play("hit Bat", "hit 1", "hit 6");
+		Assert.True(HOTween.IsTweening(Find("1").transform));
+		Play("wait 2.5");
 		Assert.Equal("1", Text("Runs"));
 		Assert.True(Find("Bat").GetComponent<BoxCollider>().enabled);
 		Score("2");
