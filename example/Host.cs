@@ -68,9 +68,11 @@ public static class Host
 			Show(word.Length > 1 ? word[1] : "");
 			return true;
 		}
-		GameObject target = Find(word[word[0] == "hit" ? 1 : 0]);
+		string name = word[word[0] == "hit" ? 1 : 0];
+		GameObject target = Find(name);
+		tk2dButton button = target != null ? target.GetComponent<tk2dButton>() : null;
 		if (target == null) {
-			Console.WriteLine("no object " + word[word[0] == "hit" ? 1 : 0] + " in this scene");
+			Console.WriteLine("no object " + name + " in this scene");
 		} else if (word[0] == "hit") {
 			Collider collider = target.GetComponent<Collider>();
 			if (!target.activeSelf || (collider != null && !collider.enabled))
@@ -79,7 +81,7 @@ public static class Host
 				Find("Ball").SendMessage("OnCollisionEnter", new Collision(target));
 				Engine.Frame();
 			}
-		} else if (target.GetComponent<tk2dButton>() != null && !target.GetComponent<tk2dButton>().enabled) {
+		} else if (button != null && !button.enabled) {
 			Console.WriteLine(target.name + "'s button is disabled: the press is ignored");
 		} else {
 			target.SendMessage(word[1], word.Length > 2 ? word[2] : null);

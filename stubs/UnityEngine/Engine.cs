@@ -19,6 +19,7 @@ namespace UnityEngine
 		internal static int frame;
 		internal static bool tap;
 		internal static KeyCode? key;
+		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		public static void Start(string prefsFile, string firstLevel)
 		{
@@ -82,10 +83,18 @@ namespace UnityEngine
 		/// value is given and such a method exists, else one taking nothing.</summary>
 		internal static MethodInfo Method(Type type, string name, bool withValue)
 		{
+			string key = type.FullName + "." + name + (withValue ? "(value)" : "()");
+			MethodInfo found;
+			if (!methods.TryGetValue(key, out found)) methods[key] = found = Lookup(type, name, withValue);
+			return found;
+		}
+
+		static MethodInfo Lookup(Type type, string name, bool withValue)
+		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && m.GetParameters().Length == (withValue ? 1 : 0)) return m;
-			return withValue ? Method(type, name, false) : null;
+			return withValue ? Lookup(type, name, false) : null;
 		}
 
 		/// <summary>Calls the method; one that returns IEnumerator is started as a coroutine.</summary>
