@@ -505,6 +505,7 @@ public class Ball : MonoBehaviour {
 						// A time scale of 0 freezes tweens and WaitForSeconds until a button
 						// handler restores it.
 						Time.timeScale = 0;
+						yield break;
 
 						
 					}
@@ -720,8 +721,8 @@ public class Ball : MonoBehaviour {
 				Int32 tmpScore = Int32.Parse(coll.gameObject.name);
 				TouchedMarker = true;
 				
-				// The batsman's runs are added here, and the powerup 3 branch adds twice the score
-				// again, so that branch credits the batsman three times the marker value.
+				// The batsman's runs are added here, and the powerup 3 branch adds the score once
+				// more, so that branch credits the batsman twice the marker value.
 				LevelTotalRunsForPlayers += tmpScore;
 				
 				if (tmpScore == 4) {
@@ -884,7 +885,7 @@ public class Ball : MonoBehaviour {
 						HighScore+=tmpScore*2;
 					}
 					
-					LevelTotalRunsForPlayers += tmpScore * 2;
+					LevelTotalRunsForPlayers += tmpScore;
 				}
 				else {
 					LevelTotalRuns += tmpScore;

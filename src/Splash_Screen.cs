@@ -46,9 +46,6 @@ public class Splash_Screen : MonoBehaviour
 	
 	IEnumerator FadingScreen()
 	{
-		// The intro scene is already requested here, before the fade runs, and requested again
-		// once the fade ends.
-		Application.LoadLevel("02_Intro_Screen");
 		float i = 1.0f;
 		while(i > 0.0f)
 		{								

@@ -5,7 +5,7 @@ public class ChallengeTests : GameTest
 {
 	void ToChallenges(int unlocked)
 	{
-		Play("wait 0.1");
+		Play("wait 5");
 		PlayerPrefs.SetInt("CHALLENGES_UNLOCKED", unlocked);
 		Play("Intro Btn_Challenges", "wait 3.1", "wait 0.02");
 	}
@@ -31,7 +31,11 @@ public class ChallengeTests : GameTest
 		Assert.True(Active("LeftArrow"));
 		Play("swipe left", "wait 0.6");
 		Assert.Equal(-8, Find("Panel").transform.localPosition.x, 3);
-		Play("swipe right", "wait 0.6", "Challenges Btn_PreviousPage", "wait 0.6");
+		Assert.True(Active("RightArrow"));
+		Play("swipe left", "wait 0.6");
+		Assert.Equal(-12, Find("Panel").transform.localPosition.x, 3);
+		Assert.False(Active("RightArrow"));
+		Play("swipe right", "wait 0.6", "Challenges Btn_PreviousPage", "wait 0.6", "Challenges Btn_PreviousPage", "wait 0.6");
 		Assert.Equal(0, Find("Panel").transform.localPosition.x, 3);
 		Assert.False(Active("LeftArrow"));
 
@@ -50,7 +54,7 @@ public class ChallengeTests : GameTest
 	[InlineData(30, -12, true)]
 	public void ChallengesScreenOpensOnThePageOfTheLastChallenge(int number, float x, bool left)
 	{
-		Play("wait 0.1");
+		Play("wait 5");
 		Gameplay.ChallengeNumber = number;
 		Play("Intro Btn_Challenges", "wait 3.2");
 		Assert.Equal(x, Find("Panel").transform.localPosition.x);

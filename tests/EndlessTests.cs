@@ -8,7 +8,7 @@ public class EndlessTests : GameTest
 	[Fact]
 	public void EndlessPlaysToAWicketThenSavesTheHighScoreAndPaysCoins()
 	{
-		Play("wait 0.6", "Intro Btn_Endless", "wait 3.1");
+		Play("wait 5.5", "Intro Btn_Endless", "wait 3.1");
 		Assert.Equal("04_Gameplay", Application.loadedLevelName);
 		Assert.True(Active("UpsPoPUP"));
 		Play("wait 3");
@@ -34,7 +34,7 @@ public class EndlessTests : GameTest
 	[Fact]
 	public void ClosingTheUpsPopupReleasesTheFirstBallAndAShortInningsPaysNoCoins()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 3.1", "Ball CloseUPSPopUp");
+		Play("wait 5", "Intro Btn_Endless", "wait 3.1", "Ball CloseUPSPopUp");
 		Assert.False(Active("UpsPoPUP"));
 		Assert.False(GameConstants.UpsInstalled);
 		Score("6");
@@ -50,7 +50,7 @@ public class EndlessTests : GameTest
 	[Fact]
 	public void ATapSwingsAndEachBallPutsTheBatsmanBack()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 3.1", "Ball CloseUPSPopUp");
+		Play("wait 5", "Intro Btn_Endless", "wait 3.1", "Ball CloseUPSPopUp");
 		Gameplay game = Find("Main Camera").GetComponent<Gameplay>();
 		Bowled();
 		Play("hit 4", "tap");
@@ -71,7 +71,7 @@ public class EndlessTests : GameTest
 	[Fact]
 	public void PowerupsSelectAndClearAndTheDoubleScorePowerupDoublesRuns()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 3.1");
+		Play("wait 5", "Intro Btn_Endless", "wait 3.1");
 		string[] details = { "Not Out for 10 Balls", "Power Mode (only 6's & 4's)", "Score will be doubled", "Freeze balls for 30 seconds" };
 		for (int p = 1; p <= 4; p++) {
 			Play("Ball Chosepowerup" + p);
@@ -100,7 +100,7 @@ public class EndlessTests : GameTest
 	[Fact]
 	public void RateUsSavesAndOpensTheStorePageOrCloses()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 3.1");
+		Play("wait 5", "Intro Btn_Endless", "wait 3.1");
 		Find("RateUsPanel").SetActive(true);
 		Play("Ball CloseRateUs");
 		Assert.False(Active("RateUsPanel") || GameConstants.RateUs);

@@ -45,7 +45,7 @@ public abstract class GameTest : IDisposable
 	/// <summary>From the intro through the team, overs and characters pages to the schedule.</summary>
 	protected void ToSchedule(string team, string overs)
 	{
-		Play("wait 0.1", "Intro Btn_CTrophy", "Intro SelectTeam " + team, "Intro SelectOvers " + overs, "Intro SelectCharacters",
+		Play("wait 5", "Intro Btn_CTrophy", "Intro SelectTeam " + team, "Intro SelectOvers " + overs, "Intro SelectCharacters",
 			"Intro OpenSchedule", "wait 3.1");
 	}
 

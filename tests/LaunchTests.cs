@@ -6,18 +6,21 @@ public class LaunchTests : GameTest
 	[Fact]
 	public void FirstLaunchWritesDefaultsThenOpensTheIntroAndASecondStartKeepsCoins()
 	{
-		Play("wait 0.1");
+		Play("wait 1");
 		Assert.Equal(1, PlayerPrefs.GetInt("CHALLENGES_UNLOCKED"));
 		Assert.True(PlayerPrefs.HasKey("TOTAL_COINS"));
 		Assert.Contains("Immersive mode on", Output);
 		Assert.False(CysaTix.Banner1.IsVisible || CysaTix.Banner2.IsVisible);
+		Assert.Equal("01_Splash", Application.loadedLevelName);
+		Assert.InRange(Find("Fade").GetComponent<tk2dSprite>().color.a, 0.4f, 0.6f);
+		Play("wait 4");
 		Assert.Equal("02_Intro_Screen", Application.loadedLevelName);
 
 		PlayerPrefs.SetInt("TOTAL_COINS", 40);
 		PlayerPrefs.SetInt("CHALLENGES_UNLOCKED", 5);
 		PlayerPrefs.Save();
 		Host.Start(PrefsFile);
-		Play("wait 0.1");
+		Play("wait 5");
 		Assert.Equal(40, PlayerPrefs.GetInt("TOTAL_COINS"));
 		Assert.Equal(5, PlayerPrefs.GetInt("CHALLENGES_UNLOCKED"));
 	}
@@ -25,7 +28,7 @@ public class LaunchTests : GameTest
 	[Fact]
 	public void IntroFadesInClearsTheTournamentAndSignsInHalfASecondLater()
 	{
-		Play("wait 0.1");
+		Play("wait 5");
 		GameConstants.MatchesPlayed = 3;
 		Ball.WinCounter = 2;
 		Ball.LoseCount = 1;
@@ -44,7 +47,7 @@ public class LaunchTests : GameTest
 	[Fact]
 	public void LoadingShowsTheRectangleBannerForThreeSecondsThenLoadsTheTarget()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 2.9");
+		Play("wait 5", "Intro Btn_Endless", "wait 2.9");
 		Assert.Equal("06_Loading", Application.loadedLevelName);
 		Assert.True(CysaTix.Banner2.IsVisible);
 		Play("wait 0.2");
@@ -55,7 +58,7 @@ public class LaunchTests : GameTest
 	[Fact]
 	public void IntroExtrasReachTheirPagesAndServices()
 	{
-		Play("wait 0.1", "Intro Btn_Leaderboards");
+		Play("wait 5", "Intro Btn_Leaderboards");
 		Assert.Contains("Play Games: local player signed in", Output);
 		Assert.DoesNotContain("leaderboard", Output);
 		Play("wait 0.5", "Intro Btn_Leaderboards", "Intro Btn_Achievement", "Intro RateUs", "Intro Privacy", "key Escape");
@@ -83,7 +86,7 @@ public class LaunchTests : GameTest
 	[Fact]
 	public void CysaTixReachesTheServices()
 	{
-		Play("wait 0.1");
+		Play("wait 5");
 		CysaTix.SubmitLeaderboardScore(50);
 		Assert.DoesNotContain("score 50", Output);
 		CysaTix.ShowBanner();

@@ -8,7 +8,7 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void StoreShowsTheCoinsAndCreditsAPackOnlyWhenPaid()
 	{
-		Play("wait 0.1");
+		Play("wait 5");
 		PlayerPrefs.SetInt("TOTAL_COINS", 70);
 		Play("Intro Btn_Endless", "wait 3.1", "Ball Btn_Store", "wait 2.1");
 		Assert.Equal("70", Text("CoinsText"));
@@ -33,7 +33,7 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void TutorialLoopsItsHandsUntilClosedAndGoesHome()
 	{
-		Play("wait 0.1", "Intro Help", "wait 5");
+		Play("wait 5", "Intro Help", "wait 5");
 		Assert.True(HOTween.IsTweening(Find("Hand[0]").transform) && HOTween.IsTweening(Find("Hand[1]").transform));
 		Play("Tutorial StartGame");
 		Assert.False(Active("Parent"));
@@ -44,7 +44,7 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void EffectsCheerSpinSnowAndDropTheCaptions()
 	{
-		Play("wait 0.1", "Intro Btn_Endless", "wait 0.04");
+		Play("wait 5", "Intro Btn_Endless", "wait 0.04");
 		Assert.Equal(-180, Find("Spinner").transform.rotation.eulerAngles.z);
 		Play("wait 3.06");
 		Play("wait 0.3");

@@ -7,7 +7,7 @@ public class TournamentTests : GameTest
 	[Fact]
 	public void TrophyButtonOpensTheTeamPage()
 	{
-		Play("wait 0.6", "Intro Btn_CTrophy", "wait 1.1");
+		Play("wait 5.5", "Intro Btn_CTrophy", "wait 1.1");
 		Assert.True(Active("BackBtn"));
 		Assert.Equal(-4, Find("BuildTeam").transform.localPosition.x, 3);
 		Assert.Equal(1, Find("BG1").GetComponent<tk2dSprite>().color.a);
@@ -26,7 +26,7 @@ public class TournamentTests : GameTest
 	[InlineData("Aus_", 8, "Australia", "A")]
 	public void SelectTeamSavesHighlightsAndSimulatesTheGroup(string button, int number, string name, string index)
 	{
-		Play("wait 0.1", "Intro Btn_CTrophy", "Intro SelectTeam " + button);
+		Play("wait 5", "Intro Btn_CTrophy", "Intro SelectTeam " + button);
 		Assert.Equal(number, GameConstants.TeamSelected);
 		Assert.Equal(name, GameConstants.SelectedTeam);
 		Assert.Equal(index, GameConstants.TeamIndex);
@@ -68,7 +68,7 @@ public class TournamentTests : GameTest
 	[InlineData("20-Overs", 10, 3)]
 	public void SelectOversSavesAndHighlightsThenShowsNext(string overs, int saved, int highlighted)
 	{
-		Play("wait 0.1", "Intro Btn_CTrophy", "Intro SelectTeam Ind_", "Intro SelectOvers " + overs);
+		Play("wait 5", "Intro Btn_CTrophy", "Intro SelectTeam Ind_", "Intro SelectOvers " + overs);
 		Assert.Equal(saved, GameConstants.OversSelected);
 		HighLighter highlight = Find("HighLighter").GetComponent<HighLighter>();
 		for (int i = 0; i < 4; i++) Assert.Equal(i == highlighted, highlight.OversSelected[i].activeSelf);
@@ -78,12 +78,12 @@ public class TournamentTests : GameTest
 	[Fact]
 	public void CharactersPageStaysInATournamentAndOtherwiseLoadsGameplay()
 	{
-		Play("wait 0.1", "Intro SelectCharacters");
+		Play("wait 5", "Intro SelectCharacters");
 		Assert.Equal("06_Loading", Application.loadedLevelName);
 		Assert.Equal("04_Gameplay", Loading.ToLoadScreen);
 
 		Host.Start(PrefsFile);
-		Play("wait 0.1", "Intro Btn_CTrophy", "Intro SelectTeam Ind_", "Intro SelectOvers 5-Overs", "Intro SelectCharacters");
+		Play("wait 5", "Intro Btn_CTrophy", "Intro SelectTeam Ind_", "Intro SelectOvers 5-Overs", "Intro SelectCharacters");
 		Assert.Equal("02_Intro_Screen", Application.loadedLevelName);
 		Play("Intro OpenSchedule", "wait 3.1");
 		Assert.Equal("Schedule", Application.loadedLevelName);
@@ -92,7 +92,7 @@ public class TournamentTests : GameTest
 	[Fact]
 	public void BackLeavesTheOversPageThenTheTeamPage()
 	{
-		Play("wait 0.1", "Intro Btn_CTrophy", "wait 1.1", "Intro SelectTeam Ind_", "Intro SelectOvers 5-Overs", "Intro BackBtnPressed", "wait 1.1");
+		Play("wait 5", "Intro Btn_CTrophy", "wait 1.1", "Intro SelectTeam Ind_", "Intro SelectOvers 5-Overs", "Intro BackBtnPressed", "wait 1.1");
 		Assert.Equal(0, Find("BuildTeam").transform.localPosition.x, 3);
 		Assert.True(Active("BackBtn"));
 		Play("Intro BackBtnPressed", "wait 0.5");
@@ -152,6 +152,16 @@ public class TournamentTests : GameTest
 	}
 
 	[Fact]
+	public void TheDoubleScorePowerupCreditsTheBatsmanWhatTheTeamGets()
+	{
+		ToSchedule("Ind_", "5-Overs");
+		Play("Schedule LoadScene", "wait 0.1", "Ball Chosepowerup3", "Ball StartGame");
+		Score("6", "6");
+		Assert.Equal("24", Text("TotalRuns"));
+		Assert.Equal("24", Text("PlayerRuns[0]"));
+	}
+
+	[Fact]
 	public void AnOversEndShowsTheRunsNeededAndPausesUntilResumed()
 	{
 		ToMatch("Ind_", "10-Overs");
@@ -177,6 +187,7 @@ public class TournamentTests : GameTest
 		Assert.Equal("You lost the match", Text("Congrats"));
 		Assert.Equal(1, Ball.LoseCount);
 		Assert.Equal(1, GameConstants.MatchesPlayed);
+		Assert.Equal(0, Ball.ballsBowled);
 		Play("Ball LoadSchedule GameCompleted", "wait 3.1");
 		Assert.Equal("Schedule", Application.loadedLevelName);
 		Assert.Equal("Pakistan", Find("Schedule").GetComponent<Tournament>().ResultTexts[3].text);
@@ -201,17 +212,18 @@ public class TournamentProgressTests : GameTest
 	[Fact]
 	public void FiveWinsTakeTheSemiFinalAndTheFinalToTheTrophy()
 	{
-		ToSchedule("Ind_", "5-Overs");
+		ToSchedule("Pak_", "5-Overs");
 		string[] congrats = { "You won the match", "You won the match", "You proceed to Semi-finals", "You are into Finals", "You won the Tournament" };
 		for (int match = 0; match < 5; match++) {
 			if (match > 0) Play("Ball LoadSchedule GameCompleted", "wait 3.1");
 			Tournament table = Find("Schedule").GetComponent<Tournament>();
 			if (match == 3) {
-				Assert.Equal("India", table.semifinal[0].text);
+				Assert.Equal("Pakistan", table.semifinal[0].text);
 				Assert.Equal(Intro_Screen.Semifinals[2], table.semifinal[3].text);
 			}
 			if (match == 4) Assert.Equal(Intro_Screen.Semifinals[2], table.final[0].text);
 			Play("Schedule LoadScene", "wait 0.1");
+			if (match == 1) Assert.Equal("South Africa", Text("Opposite"));
 			if (match == 3) Assert.Equal(Intro_Screen.Semifinals[0], Text("Opposite"));
 			if (match == 4) Assert.Equal(Intro_Screen.Semifinals[2], Text("Opposite"));
 			Play("Ball StartGame");
