@@ -251,7 +251,7 @@ public class Ball : MonoBehaviour {
 		// The array has 15 slots, but the loop fills indices 1 to 14. Index 0 stays null.
 		PlayerFrameNames = new string[15];
 		for (int i = 1; i < 15; i++) {
-			PlayerFrameNames[i] = (Intro_Screen.SelectedPlayerName + "_" + i).ToString();
+			PlayerFrameNames[i] = Intro_Screen.SelectedPlayerName + "_" + i;
 		}
 
 		if (Gameplay.Endless) {
@@ -716,9 +716,9 @@ public class Ball : MonoBehaviour {
 				GetComponent<MeshRenderer>().enabled = false;
 				
 				
-				// The marker object's name must be an integer run value. Int32.Parse throws on any
+				// The marker object's name must be an integer run value. int.Parse throws on any
 				// other name.
-				Int32 tmpScore = Int32.Parse(coll.gameObject.name);
+				int tmpScore = int.Parse(coll.gameObject.name);
 				TouchedMarker = true;
 				
 				// The batsman's runs are added here, and the powerup 3 branch adds the score once
@@ -740,13 +740,13 @@ public class Ball : MonoBehaviour {
 					           .Loops(2, LoopType.Yoyo)
 					           );
 					
-					one[0].text = "4".ToString();
-					one[1].text = "4".ToString();
-					one[2].text = "4".ToString();
+					one[0].text = "4";
+					one[1].text = "4";
+					one[2].text = "4";
 					
-					two[0].text = "4".ToString();
-					two[1].text = "4".ToString();
-					two[2].text = "4".ToString();
+					two[0].text = "4";
+					two[1].text = "4";
+					two[2].text = "4";
 					
 					if (!Gameplay.IsAChallenge) {
 						HOTween.To(CheerGirls[1], 0.5f, new TweenParms()
@@ -807,7 +807,7 @@ public class Ball : MonoBehaviour {
 						
 					}
 					int randomGirl = UnityEngine.Random.Range(0, 3);
-					((GameObject)CheerGirls[randomGirl].gameObject).SetActive(true);
+					CheerGirls[randomGirl].gameObject.SetActive(true);
 					
 					LevelTotalSixs ++;
 					SixInARow ++;
@@ -820,13 +820,13 @@ public class Ball : MonoBehaviour {
 					           .Loops(2, LoopType.Yoyo)
 					           );
 					
-					one[0].text = "6".ToString();
-					one[1].text = "6".ToString();
-					one[2].text = "6".ToString();
+					one[0].text = "6";
+					one[1].text = "6";
+					one[2].text = "6";
 					
-					two[0].text = "6".ToString();
-					two[1].text = "6".ToString();
-					two[2].text = "6".ToString();
+					two[0].text = "6";
+					two[1].text = "6";
+					two[2].text = "6";
 					
 					if (!Gameplay.IsAChallenge) {
 						HOTween.To(CheerGirls[0], 0.5f, new TweenParms()

@@ -102,7 +102,7 @@ public class Challenges_Screen : MonoBehaviour {
 		   // runs so rapid taps cannot stack moves.
 		   if (Panel.transform.localPosition.x > -9 && !HOTween.IsTweening (Panel.transform)) {
 			HOTween.To (Panel.transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (-4.0f, 0, 0), true).Ease (EaseType.EaseInQuart).OnComplete (delegate() {
-				RightArrow.SetActive((Panel.transform.localPosition.x > -11)?true:false);
+				RightArrow.SetActive(Panel.transform.localPosition.x > -11);
 			}));
 		   }
 				LeftArrow.SetActive (true);
@@ -113,7 +113,7 @@ public class Challenges_Screen : MonoBehaviour {
 
 		  if (Panel.transform.localPosition.x < -1 && !HOTween.IsTweening (Panel.transform)) {
 			HOTween.To (Panel.transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (4.0f, 0, 0), true).Ease (EaseType.EaseInQuart).OnComplete (delegate() {
-				LeftArrow.SetActive((Panel.transform.localPosition.x < -1)?true:false);
+				LeftArrow.SetActive(Panel.transform.localPosition.x < -1);
 			}));
 		  }
 				RightArrow.SetActive (true);

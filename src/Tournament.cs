@@ -46,25 +46,25 @@ void Start ()
 		// The semifinal slots need at least two wins and more than two matches played; Semifinals
 		// must hold three names.
 		if (Ball.WinCounter >= 2 && GameConstants.MatchesPlayed > 2) {
-					semifinal[0].text=GameConstants.SelectedTeam.ToString();
-			semifinal[1].text=Intro_Screen.Semifinals[0].ToString();
-			semifinal[2].text=Intro_Screen.Semifinals[1].ToString();
-			semifinal[3].text=Intro_Screen.Semifinals[2].ToString();
+					semifinal[0].text=GameConstants.SelectedTeam;
+			semifinal[1].text=Intro_Screen.Semifinals[0];
+			semifinal[2].text=Intro_Screen.Semifinals[1];
+			semifinal[3].text=Intro_Screen.Semifinals[2];
 		}
 		if (Ball.WinCounter >= 3 && GameConstants.MatchesPlayed > 3) {
-			SemisResult[0].text=GameConstants.SelectedTeam.ToString();
-			SemisResult[1].text=Intro_Screen.Semifinals[2].ToString();
-			final[0].text=Intro_Screen.Semifinals[2].ToString();
-			final[1].text=GameConstants.SelectedTeam.ToString();
+			SemisResult[0].text=GameConstants.SelectedTeam;
+			SemisResult[1].text=Intro_Screen.Semifinals[2];
+			final[0].text=Intro_Screen.Semifinals[2];
+			final[1].text=GameConstants.SelectedTeam;
 		}
 		if (Display > 0) {
-			SemisResult[0].text=GameConstants.SelectedTeam.ToString();
-			SemisResult[1].text=Intro_Screen.Semifinals[2].ToString();
+			SemisResult[0].text=GameConstants.SelectedTeam;
+			SemisResult[1].text=Intro_Screen.Semifinals[2];
 		}
 
 
 
-		UnityEngine.MonoBehaviour.print (CurrentMatchNo);
+		print (CurrentMatchNo);
 		// Appends one extra entry after the third match and another after the fourth, so that
 		// CurrentTeamPositions has an entry at CurrentMatchNo.
 		if(GameConstants.MatchesPlayed==3)
