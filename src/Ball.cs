@@ -657,10 +657,6 @@ public class Ball : MonoBehaviour {
 				// instead.
 				HOTween.Kill(transform);
 
-				Vector2 dir = (Vector2) (endPos - startPos);
-				dir=dir.normalized;
-
-
 				// Var selects a shot direction. Every value other than 5 also reaches the else
 				// branch, so those shots get an extra (100,1) force on top of their own.
 				if(Game.Var==0)
@@ -996,27 +992,19 @@ public class Ball : MonoBehaviour {
 	}
 
 
-	/// <summary>
-	/// tmpCoins is always 1, so isEnd becomes true and the endless high score check always runs.
-	/// </summary>
 	IEnumerator FallingStumps (GameObject go) {
-		int tmpCoins = 0;
-		tmpCoins ++;
-		isEnd = (tmpCoins != 0);
-		if (tmpCoins != 0) {
-			if(Gameplay.Endless)
+		isEnd = true;
+		if(Gameplay.Endless)
+		{
+
+			// Compares the team total with the stored best and submits it only when it is
+			// higher. The HighScore field is not used here.
+			if(LevelTotalRuns>GameConstants.HighScore)
 			{
-
-				// Compares the team total with the stored best and submits it only when it is
-				// higher. The HighScore field is not used here.
-				if(LevelTotalRuns>GameConstants.HighScore)
-				{
-				GameConstants.HighScore = LevelTotalRuns;
-				CysaTix.SubmitLeaderboardScore(GameConstants.HighScore);
-				}
-				EndlessHighScore[1].text=GameConstants.HighScore.ToString();
+			GameConstants.HighScore = LevelTotalRuns;
+			CysaTix.SubmitLeaderboardScore(GameConstants.HighScore);
 			}
-
+			EndlessHighScore[1].text=GameConstants.HighScore.ToString();
 		}
 		IsGameStarted = false;
 
