@@ -250,7 +250,7 @@ public class Ball : MonoBehaviour {
 
 		// The array has 15 slots, but the loop fills indices 1 to 14. Index 0 stays null.
 		PlayerFrameNames = new string[15];
-		for (int i = 1; i < 15; i++) {
+		for (int i = 1; i < PlayerFrameNames.Length; i++) {
 			PlayerFrameNames[i] = Intro_Screen.SelectedPlayerName + "_" + i;
 		}
 

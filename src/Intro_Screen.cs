@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Holoville.HOTween;
 
 public class HighLighter : MonoBehaviour
 {   public GameObject[] TeamSelected;
@@ -156,7 +157,7 @@ public class Intro_Screen : MonoBehaviour
     bool IsChallengeSelected;
     bool IsExitasked;
 
-    //Similation
+    //Simulation
     public static string[] Fixtures = new string[] { "E_B", "A_N", "S_SA", "I_P", "A_B", "E_N", "P_SA", "I_S","N_B","E_A" ,"I_SA","S_P" };
     public static List<int> CurrentTeamPositions;
     public static List<string> CurrentWinResults;
@@ -294,7 +295,7 @@ public class Intro_Screen : MonoBehaviour
 	{   CysaTix.ShowBanner();
         BackBtn.SetActive(true);
         PageIndex = 1;
-        Holoville.HOTween.HOTween.To(BuildTeam, 1.0f,new Holoville.HOTween.TweenParms().Prop("localPosition", new Vector3(-4,0,0), true).Ease(Holoville.HOTween.EaseType.EaseInOutCirc));
+        HOTween.To(BuildTeam, 1.0f,new TweenParms().Prop("localPosition", new Vector3(-4,0,0), true).Ease(EaseType.EaseInOutCirc));
         for (float i = 0.0f; i <= 1; i += 0.05f)
         {
             BG1.color = new Color(BG1.color.r, BG1.color.g, BG1.color.b, i);
@@ -309,7 +310,7 @@ public class Intro_Screen : MonoBehaviour
         CysaTix.HideBanner();
 		PageIndex = 2;
 		PlayerSelect1.transform.localPosition = new Vector3(-0.55f,PlayerSelect1.transform.localPosition.y,PlayerSelect1.transform.localPosition.z);
-        Holoville.HOTween.HOTween.To(BuildTeam, 1.0f,new Holoville.HOTween.TweenParms().Prop("localPosition", new Vector3(-4,0,0), true).Ease(Holoville.HOTween.EaseType.EaseInOutCirc));
+        HOTween.To(BuildTeam, 1.0f,new TweenParms().Prop("localPosition", new Vector3(-4,0,0), true).Ease(EaseType.EaseInOutCirc));
 	}
 	void OpenSchedule()
 	{
@@ -400,7 +401,7 @@ public class Intro_Screen : MonoBehaviour
 			PageIndex = 0;
 	        CysaTix.HideBanner();
 	        BackBtn.SetActive(false);
-			Holoville.HOTween.HOTween.To(BuildTeam, 0.3f,new Holoville.HOTween.TweenParms().Prop("localPosition", new Vector3(4,0,0), true).Ease(Holoville.HOTween.EaseType.EaseInCirc));
+			HOTween.To(BuildTeam, 0.3f,new TweenParms().Prop("localPosition", new Vector3(4,0,0), true).Ease(EaseType.EaseInCirc));
             for (float i = 1; i >= 0; i -= 0.05f)
             {
                 BG1.color = new Color(BG1.color.r, BG1.color.g, BG1.color.b, i);
@@ -410,7 +411,7 @@ public class Intro_Screen : MonoBehaviour
         }
 		if(PageIndex == 2)
 		{	PageIndex = 1;
-			Holoville.HOTween.HOTween.To(BuildTeam, 1f,new Holoville.HOTween.TweenParms().Prop("localPosition", new Vector3(4,0,0), true).Ease(Holoville.HOTween.EaseType.EaseInOutCirc));
+			HOTween.To(BuildTeam, 1f,new TweenParms().Prop("localPosition", new Vector3(4,0,0), true).Ease(EaseType.EaseInOutCirc));
 		}
 	}
 
@@ -531,7 +532,7 @@ public class Intro_Screen : MonoBehaviour
          int Counter =0;
          bool isLoop = false;
 
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Fixtures.Length; i++)
         {
             if(!isLoop && i == CurrentTeamPositions[Counter])
             {
