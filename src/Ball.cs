@@ -24,7 +24,7 @@ public class Ball : MonoBehaviour {
 	public tk2dTextMesh[] two;
 	public tk2dTextMesh[] three;
 	public Transform[] CheerGirls;
-	int CHallengeFailedCounter;
+	int ChallengeFailedCounter;
 	public int[] BatsManRuns;
 	public int[] BatsManBalls;
 	public tk2dTextMesh TeamHeader;
@@ -1124,8 +1124,8 @@ public class Ball : MonoBehaviour {
 			LoseScreen.SetActive(true);
 			
 			if (res == "2") {
-				CHallengeFailedCounter++;
-				if(CHallengeFailedCounter>2)
+				ChallengeFailedCounter++;
+				if(ChallengeFailedCounter>2)
 				{
 				CysaTix.ShowInterstitial();
 				}

@@ -155,7 +155,7 @@ public class Intro_Screen : MonoBehaviour
     public tk2dTextMesh[] PlayerSelectName;
     public static string SelectedTeamName, SelectedPlayerName;
     bool IsChallengeSelected;
-    bool IsExitasked;
+    bool IsExitAsked;
 
     //Simulation
     public static string[] Fixtures = new string[] { "E_B", "A_N", "S_SA", "I_P", "A_B", "E_N", "P_SA", "I_S","N_B","E_A" ,"I_SA","S_P" };
@@ -219,7 +219,7 @@ public class Intro_Screen : MonoBehaviour
         CysaTix.HideBannerLevel();
         if (Input.GetKey(KeyCode.Escape))
         {
-            if (!IsExitasked) { IsExitasked = true;  }
+            if (!IsExitAsked) { IsExitAsked = true;  }
         }
     }
     string TeamIndexes(string Index)
